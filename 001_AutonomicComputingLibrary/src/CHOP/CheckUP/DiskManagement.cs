@@ -1,0 +1,137 @@
+using AutonomicComputingLibrary.MAPE;
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+
+namespace AutonomicComputingLibrary.CHOP.CheckUP
+{
+    internal class DiskManagement
+    {
+        private AutonomicComputingLibrary.MAPE.AlertHandler alert;
+        private double totalMB;
+        private int usagePercentage;
+        private int percentageMin;
+        private int percentageMax;
+
+        public double TotalMB { get { return totalMB; } set { totalMB = value; } }
+        public int UsagePercentage { get { return usagePercentage; } set { usagePercentage = value; } }
+        public int PercentageMin { get { return percentageMin; } set { percentageMin = value; } }
+        public int PercentageMax { get { return percentageMax; } set { percentageMax = value; } }
+
+        /// <summary>
+        /// Returns the total size in GiB of the ready drive whose Name equals driveLetter, or -1 if
+        /// none matches.
+        /// </summary>
+        public double GetTotalHDDSize(string driveLetter)
+        {
+            double d = -1;
+            DriveInfo[] arr = DriveInfo.GetDrives();
+
+            foreach (DriveInfo i in arr)
+            {
+                // DriveInfo.Name includes the trailing separator, so a match needs a value like
+                // "C:\", not "C".
+                if (i.IsReady && i.Name == driveLetter)
+                {
+                    // Example: a TotalSize of 536870912000 bytes divided by 1024^3 gives 500.
+                    d = i.TotalSize / Math.Pow(1024, 3);
+                    break;
+                }
+            }
+            return d;
+        }
+        /// <summary>
+        /// Free space in GiB available to the current user, or -1 when no ready drive matches.
+        /// </summary>
+        public double GetTotalHDDFreeSpace(string driveLetter)
+        {
+            foreach (DriveInfo i in DriveInfo.GetDrives().Where(drive => drive.IsReady && drive.Name == driveLetter))
+            {
+                return i.AvailableFreeSpace / Math.Pow(1024, 3);
+            }
+            return -1;
+        }
+
+        /*
+         * Parametri: driveletter, max%, min%[facoltativo]
+         */
+        private string DriveLetter = "C";
+        public DiskManagement(string DriveLetter, int Percentagemax, int Percentagemin = 50)
+        {
+            this.PercentageMin = Percentagemin;
+            this.PercentageMax = Percentagemax;
+            this.DriveLetter = DriveLetter;
+            this.TotalMB = this.GetTotalHDDSize(DriveLetter);
+        }
+
+        /// <summary>
+        /// Lock-free add/remove: the combined delegate is stored only if the field still holds the
+        /// snapshot it was built from, otherwise the loop retries with the newer value.
+        /// </summary>
+        public event AlertHandler Alert
+        {
+            add
+            {
+                AlertHandler handler = alert;
+                AlertHandler newHandler;
+                do
+                {
+                    newHandler = handler;
+                    AlertHandler tmp = (AlertHandler)System.Delegate.Combine(newHandler, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, tmp, newHandler);
+                } while (handler != newHandler);
+            }
+            remove
+            {
+                AlertHandler handler = alert;
+                AlertHandler newHandler;
+                do
+                {
+                    newHandler = handler;
+                    AlertHandler tmp = (AlertHandler)System.Delegate.Remove(newHandler, value); ;
+                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, tmp, newHandler);
+                } while (handler != newHandler);
+            }
+        }
+
+        /// <summary>
+        /// Polls every 3 seconds forever; raises Alert only for a Negative result, so
+        /// UnableToDetermine stays silent.
+        /// </summary>
+        public void CheckUp()
+        {
+            ACLAlert a;
+            while (true)
+            {
+                Thread.Sleep(3000);
+                Health? value = this.Check();
+                if ((value.GetValueOrDefault() == Health.Negative) && value.HasValue)
+                {
+                    a = new ACLAlert();
+                    a.Alert = Health.Negative.ToString();
+                    // Throws if no handler is subscribed, ending the loop.
+                    this.alert(this, a);
+                }
+            }
+        }
+
+        /* Effettua il confronto fra lo spazio libero su disco e i parametri di percentuale massima e minima */
+        public Health? Check()
+        {
+            try
+            {
+                double d = GetTotalHDDFreeSpace(this.DriveLetter);
+                // The free space in GiB is compared directly with the percentage bounds; 1 and 0
+                // are cast to Health.
+                int value = (d > this.PercentageMax) || (d < this.PercentageMin) ? 1 : 0;
+
+                return (Health)value;
+            }
+            catch
+            {
+                return Health.UnableToDetermine;
+            }
+        }
+    }
+}
