@@ -106,8 +106,8 @@ namespace AutonomicComputingLibrary.LogicalSensors
                 var availableMBytes = ramCounter.NextValue();
                 var reservedMBytes = TotalMBRAM - availableMBytes;
                 // Example: 8192 MB total and 2192 MB available gives 6000 reserved and a usage
-                // value of 60.
-                var usage = reservedMBytes / 100;
+                // value of 73 percent.
+                var usage = reservedMBytes * 100 / TotalMBRAM;
 
                 int ret = (usage > PercentageMax || usage < PercentageMin) ? (int)Health.Negative : (int)Health.Positive;
                 return (Health)ret;

@@ -30,7 +30,7 @@ namespace AutonomicComputingLibrary.P2P
                     byte[] FBuffer = new byte[1024];
                     // Piece names must match SplitFile: the file name, then the index 0 to 9, then
                     // ".sg", so pieces join in index order.
-                    FileStream File_In = new FileStream(inputPath + "\\" + fi.Name + i + ".sg", FileMode.OpenOrCreate, FileAccess.Read);
+                    FileStream File_In = new FileStream(Path.Combine(inputPath, fi.Name + i + ".sg"), FileMode.OpenOrCreate, FileAccess.Read);
                     while ((read = File_In.Read(FBuffer, 0, 1024)) > 0)
                     {
                         Output_FS.Write(FBuffer, 0, read);
