@@ -6,6 +6,11 @@ namespace ALBELOR.DB
 
     public class aclp2pEntities : ObjectContext
     {
+        static aclp2pEntities()
+        {
+            System.AppDomain.CurrentDomain.ResourceResolve += EdmSchemaResources.Resolve;
+        }
+
         public aclp2pEntities()
             : base("name=aclp2pEntities", "aclp2pEntities")
         {
