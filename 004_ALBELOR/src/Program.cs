@@ -1,7 +1,13 @@
 using System;
+using System.Runtime.Serialization;
 using System.ServiceModel;
 using ALBELOR.Comm;
 using ALBELOR.P2P;
+
+// The agents' proxies read the data contracts in the namespaces of ACL.Comm, ACL.Supervisor and ACL.P2P.
+[assembly: ContractNamespace("http://schemas.datacontract.org/2004/07/ACL.Comm", ClrNamespace = "ALBELOR.Comm")]
+[assembly: ContractNamespace("http://schemas.datacontract.org/2004/07/ACL.Supervisor", ClrNamespace = "ALBELOR.Supervisor")]
+[assembly: ContractNamespace("http://schemas.datacontract.org/2004/07/ACL.P2P", ClrNamespace = "ALBELOR.P2P")]
 
 namespace ALBELOR
 {

@@ -26,7 +26,7 @@ namespace ALBELOR.Comm
     public class AgentService : IAgentPool
     {
         public static bool taskComplete;
-        private List<Message> Messages = new List<Message>();
+        private static List<Message> Messages = new List<Message>();
 
         private static List<Tuple<Agent, IAgentContractCallBack>> Agents =
             new List<Tuple<Agent, IAgentContractCallBack>>();
@@ -108,17 +108,17 @@ namespace ALBELOR.Comm
 
         public List<Message> GetUnReadMessages(Agent agent)
         {
-            return this.Messages.Where(b => b.sender.Id == agent.Id).ToList();
+            return Messages.Where(b => b.sender.Id == agent.Id).ToList();
         }
 
         public List<Message> GetAllReadMessages(Agent agent)
         {
-            return this.Messages.Where(b => b.sender.Id == agent.Id).ToList();
+            return Messages.Where(b => b.sender.Id == agent.Id).ToList();
         }
 
         public List<Message> GetAllMessages(Agent agent)
         {
-            return this.Messages.Where(b => b.sender.Id == agent.Id).ToList();
+            return Messages.Where(b => b.sender.Id == agent.Id).ToList();
         }
 
         public List<Agent> GetAgents()

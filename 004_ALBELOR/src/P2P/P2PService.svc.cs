@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
@@ -40,8 +41,8 @@ namespace ALBELOR.P2P
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class P2PService : IPeerToPeer
     {
-        private string uploadFolder = @"C:\upload\";
-        private string downloadFolder = @"C:\upload\readyForDownload\";
+        private string uploadFolder = ConfigurationManager.AppSettings["uploadFolder"];
+        private string downloadFolder = ConfigurationManager.AppSettings["downloadFolder"];
 
         public RemoteFileInfo GetFile(DownloadRequest request)
         {
@@ -95,7 +96,7 @@ namespace ALBELOR.P2P
                 sourceStream.Close();
             }
 
-            this.SplitFile(uploadFilePath,@"C:\upload\readyForDownload");
+            this.SplitFile(uploadFilePath, downloadFolder);
         }
 
 
@@ -143,7 +144,7 @@ namespace ALBELOR.P2P
                 int bytesRead = 0;
                 byte[] buffer = new byte[1024];
 
-                FileStream input = new FileStream(inputPath + @"\" + i + ".sg", FileMode.OpenOrCreate, FileAccess.Read);
+                FileStream input = new FileStream(Path.Combine(inputPath, i + ".sg"), FileMode.OpenOrCreate, FileAccess.Read);
 
                 while ((bytesRead = input.Read(buffer, 0, 1024)) > 0)
                 {
@@ -178,7 +179,7 @@ namespace ALBELOR.P2P
 
             for (int i = 0; i < totalSpliter; i++)
             {
-                FileStream output = new FileStream(outputPath + @"\" + f.Name + i + ".sg", FileMode.Create, FileAccess.Write);
+                FileStream output = new FileStream(Path.Combine(outputPath, f.Name + i + ".sg"), FileMode.Create, FileAccess.Write);
 
                 int bytesRead = 0;
                 byte[] buffer = new byte[eachFileSize];

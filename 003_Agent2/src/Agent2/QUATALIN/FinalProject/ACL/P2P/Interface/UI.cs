@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Agent2.QUATALIN.FinalProject.ACL.P2P.Interface;
 using QUATALIN.FinalProject.ACL.P2P;
 using System.Configuration;
@@ -30,6 +31,8 @@ namespace Agent2.QUATALIN.FinalProject.ACL.P2P.Interface
             Scenario();
             FileIO();
             Console.Read();
+            // Leave the pool, so that no dead callback channel stays in it.
+            ac.UnLoad();
         }
 
         public void Start()
@@ -59,12 +62,11 @@ namespace Agent2.QUATALIN.FinalProject.ACL.P2P.Interface
                 Console.WriteLine("Input the number of the file you woule like:");
                 
                 fileToDownload = Console.ReadLine();
-                // The typed number is the zero-based index ShowServerFiles printed. FileName needs
-                // at least three backslash-separated parts, and the third is the name, e.g.
-                // "a\b\x.txt" gives "x.txt".
-                string[] filenames = files[int.Parse(fileToDownload)].FileName.Split('\\');
+                // The typed number is the zero-based index ShowServerFiles printed. FileName is the
+                // server's path of the file, e.g. "/srv/upload/x.txt" gives "x.txt".
+                string filename = Path.GetFileName(files[int.Parse(fileToDownload)].FileName);
                 string outputfolder = ConfigurationSettings.AppSettings["folder"];
-                ac.DownloadFile(filenames[2],outputfolder, outputfolder +"\\"+filenames[2], 0);
+                ac.DownloadFile(filename,outputfolder, Path.Combine(outputfolder, filename), 0);
                 Console.WriteLine("The file has been saved to {0}",outputfolder);
             }
             else
