@@ -20,11 +20,7 @@ namespace AutonomicComputingLibrary.MAPE
         /// </summary>
         public void Error(string sensorName)
         {
-            List<Tuple<dynamic, string>> actions;
-            if (!mappings.TryGetValue(sensorName, out actions))
-                return;
-
-            foreach (Tuple<dynamic, string> action in actions)
+            foreach (Tuple<dynamic, string> action in mappings[sensorName])
             {
                 new Execute(action.Item1, action.Item2);
             }
