@@ -27,29 +27,28 @@ namespace Tests
             return Process.Start(Path.Combine(dir, "cmd"), "60");
         }
 
-        private static void Subscribe(int maxPercent)
-        {
-            var mapping = new List<Tuple<object, string>> { new Tuple<object, string>(new RAMHeal(), "KillCMD") };
-            // Subscribe never returns: the sensor polls forever.
-            new Thread(() => new Monitor().Subscribe(new RAMManagement(maxPercent, 1), mapping)) { IsBackground = true }.Start();
-        }
-
         [Fact]
         public void MonitorHealsOnlyWhenTheRamBoundIsCrossed()
         {
             Process cmd = StartCmd();
+            Process testAcl = null;
             try
             {
                 // Mono's counter reads 0 MB available, so exactly 100 percent is in use: within 100.
-                Subscribe(100);
+                var mapping = new List<Tuple<object, string>> { new Tuple<object, string>(new RAMHeal(), "KillCMD") };
+                // Subscribe never returns: the sensor polls forever.
+                new Thread(() => new Monitor().Subscribe(new RAMManagement(100, 1), mapping)) { IsBackground = true }.Start();
                 Assert.False(cmd.WaitForExit(5000));
 
-                Subscribe(30);
+                // TestACL watches with a bound of 30 percent.
+                string program = Programs.Output("002_TestACL", "TestACL.exe");
+                testAcl = Process.Start(new ProcessStartInfo("mono", program) { WorkingDirectory = Path.GetDirectoryName(program), UseShellExecute = false });
                 Assert.True(cmd.WaitForExit(10000));
             }
             finally
             {
                 if (!cmd.HasExited) cmd.Kill();
+                if (testAcl != null) testAcl.Kill();
             }
         }
 
