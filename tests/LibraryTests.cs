@@ -73,7 +73,8 @@ namespace Tests
             Assert.Equal("failed", new FileIOOPtimization().Merge(Path.Combine(dir, "missing", "out.bin"), dir, "data.bin"));
         }
 
-        [ServiceContract]
+        // A contract namespace of its own puts the contract in a second WSDL document.
+        [ServiceContract(Namespace = "urn:echo")]
         public interface IEcho
         {
             [OperationContract]

@@ -46,8 +46,8 @@ namespace Wcf.DynamicProxy
         }
 
         /// <summary>
-        /// Loads a WSDL or schema document, adds every schema it names by location to sections and
-        /// drops those imports, since the schemas then travel in the metadata set itself.
+        /// Loads a WSDL or schema document, adds every WSDL document and schema it names by location
+        /// to sections and drops those imports, since they then travel in the metadata set itself.
         /// </summary>
         private static XmlDocument Fetch(WebClient web, Uri uri, List<MetadataSection> sections, HashSet<Uri> seen)
         {
@@ -55,15 +55,18 @@ namespace Wcf.DynamicProxy
             doc.LoadXml(web.DownloadString(uri));
             XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
             ns.AddNamespace("xsd", XmlSchema.Namespace);
-            foreach (XmlElement import in doc.SelectNodes("//xsd:import[@schemaLocation]", ns).Cast<XmlElement>().ToList())
+            ns.AddNamespace("wsdl", WsdlDescription.Namespace);
+            foreach (XmlElement import in doc.SelectNodes("//xsd:import[@schemaLocation] | //wsdl:import[@location]", ns).Cast<XmlElement>().ToList())
             {
-                Uri location = new Uri(uri, import.GetAttribute("schemaLocation"));
+                bool schema = import.NamespaceURI == XmlSchema.Namespace;
+                Uri location = new Uri(uri, import.GetAttribute(schema ? "schemaLocation" : "location"));
                 import.ParentNode.RemoveChild(import);
                 // Mono's WSDL also imports the XML Schema namespace itself, which is no document.
                 if (import.GetAttribute("namespace") == XmlSchema.Namespace || !seen.Add(location))
                     continue;
-                XmlDocument schema = Fetch(web, location, sections, seen);
-                sections.Add(MetadataSection.CreateFromSchema(XmlSchema.Read(new XmlNodeReader(schema), null)));
+                XmlNodeReader imported = new XmlNodeReader(Fetch(web, location, sections, seen));
+                sections.Add(schema ? MetadataSection.CreateFromSchema(XmlSchema.Read(imported, null))
+                    : MetadataSection.CreateFromServiceDescription(WsdlDescription.Read(imported)));
             }
             return doc;
         }
