@@ -31,7 +31,6 @@ namespace Tests
         public void MonitorHealsOnlyWhenTheRamBoundIsCrossed()
         {
             Process cmd = StartCmd();
-            Process testAcl = null;
             try
             {
                 // Mono's counter reads 0 MB available, so exactly 100 percent is in use: within 100.
@@ -41,14 +40,12 @@ namespace Tests
                 Assert.False(cmd.WaitForExit(5000));
 
                 // TestACL watches with a bound of 30 percent.
-                string program = Programs.Output("002_TestACL", "TestACL.exe");
-                testAcl = Process.Start(new ProcessStartInfo("mono", program) { WorkingDirectory = Path.GetDirectoryName(program), UseShellExecute = false });
-                Assert.True(cmd.WaitForExit(10000));
+                using (new Running("002_TestACL", "TestACL.exe"))
+                    Assert.True(cmd.WaitForExit(10000));
             }
             finally
             {
                 if (!cmd.HasExited) cmd.Kill();
-                if (testAcl != null) testAcl.Kill();
             }
         }
 
