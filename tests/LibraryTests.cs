@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Threading;
+using AutonomicComputingLibrary;
 using AutonomicComputingLibrary.CHOP.Heal;
 using AutonomicComputingLibrary.comm;
 using AutonomicComputingLibrary.LogicalSensors;
@@ -47,6 +48,18 @@ namespace Tests
             {
                 if (!cmd.HasExited) cmd.Kill();
             }
+        }
+
+        [Fact]
+        public void DiskCheckBoundsTheFreePercentageAndCannotJudgeAMissingDrive()
+        {
+            Type disk = typeof(Monitor).Assembly.GetType("AutonomicComputingLibrary.CHOP.CheckUP.DiskManagement");
+            Func<string, int, int, object> check = (drive, max, min) => disk.GetMethod("Check").Invoke(Activator.CreateInstance(disk, drive, max, min), null);
+            DriveInfo root = DriveInfo.GetDrives().First(d => d.Name == "/");
+            int free = (int)(root.AvailableFreeSpace * 100 / root.TotalSize);
+
+            Assert.Equal(Health.Positive, check("/", free + 3, free - 2));
+            Assert.Equal(Health.UnableToDetermine, check("no such drive", 90, 50));
         }
 
         [Fact]

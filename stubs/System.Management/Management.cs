@@ -1,6 +1,6 @@
 // Stand-in for System.Management (WMI), a Windows service that Mono does not implement.
 // Only the members that RAMManagement calls; the one class it asks for,
-// Win32_PhysicalMemoryArray, is answered from this machine's /proc/meminfo.
+// Win32_PhysicalMemory, is answered from this machine's /proc/meminfo as one module.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -29,18 +29,22 @@ namespace System.Management
                 throw new ArgumentException("Unsupported query: " + query);
 
             List<ManagementBaseObject> found = new List<ManagementBaseObject>();
-            if (m.Groups[2].Value.Equals("Win32_PhysicalMemoryArray", StringComparison.OrdinalIgnoreCase))
+            if (m.Groups[2].Value.Equals("Win32_PhysicalMemory", StringComparison.OrdinalIgnoreCase))
             {
-                // MaxCapacity is in kilobytes, as MemTotal in /proc/meminfo is.
+                // Capacity is in bytes; MemTotal in /proc/meminfo is in kilobytes.
                 string memTotal = File.ReadAllLines("/proc/meminfo").First(l => l.StartsWith("MemTotal:"));
-                var all = new Dictionary<string, object> { { "MaxCapacity", uint.Parse(Regex.Match(memTotal, @"\d+").Value) } };
+                var all = new Dictionary<string, object> { { "Capacity", ulong.Parse(Regex.Match(memTotal, @"\d+").Value) * 1024 } };
                 found.Add(new ManagementBaseObject(all, m.Groups[1].Value.Split(',').Select(s => s.Trim())));
             }
             return new ManagementObjectCollection(found);
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementBaseObject> objects;
 
@@ -52,6 +56,10 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -38,12 +38,13 @@ namespace AutonomicComputingLibrary.LogicalSensors
             PercentageMin = MinMemPercent;
             PercentageMax = MaxMemPercent;
 
-            String capStr = "SELECT MaxCapacity FROM Win32_PhysicalMemoryArray";
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(capStr);
-            // MaxCapacity is read in kilobytes and divided by 1024 to give MB; with several memory
-            // arrays, the last one read wins.
-            foreach (ManagementBaseObject obj in searcher.Get())
-                TotalMBRAM = Convert.ToUInt32(obj.Properties["MaxCapacity"].Value) / 1024;
+            String capStr = "SELECT Capacity FROM Win32_PhysicalMemory";
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(capStr))
+            using (ManagementObjectCollection modules = searcher.Get())
+                // Capacity is read in bytes per installed module and divided by 1024^2 to give MB;
+                // the modules add up to the installed memory.
+                foreach (ManagementBaseObject obj in modules)
+                    TotalMBRAM += (uint)(Convert.ToUInt64(obj.Properties["Capacity"].Value) / (1024 * 1024));
         }
 
         /// <summary>
@@ -90,7 +91,7 @@ namespace AutonomicComputingLibrary.LogicalSensors
                 {
                     ACLAlert a = new ACLAlert();
                     a.Alert = Health.Negative.ToString();
-                    alert(this, a);
+                    alert?.Invoke(this, a);
                 }
                 
             }
@@ -101,9 +102,9 @@ namespace AutonomicComputingLibrary.LogicalSensors
         {
             try
             {
-                PerformanceCounter ramCounter = new PerformanceCounter("Memory", "Available MBytes");
-
-                var availableMBytes = ramCounter.NextValue();
+                float availableMBytes;
+                using (PerformanceCounter ramCounter = new PerformanceCounter("Memory", "Available MBytes"))
+                    availableMBytes = ramCounter.NextValue();
                 var reservedMBytes = TotalMBRAM - availableMBytes;
                 // Example: 8192 MB total and 2192 MB available gives 6000 reserved and a usage
                 // value of 73 percent.

@@ -8,7 +8,7 @@ namespace AutonomicComputingLibrary.MAPE
     {
         public Execute(dynamic obj, string method)
         {
-            this.InvokeStringMethod(obj.ToString(), method);
+            this.InvokeStringMethod(obj.GetType().AssemblyQualifiedName, method);
         }
 
          /* Enables to invoke any method from any object runtime */

@@ -23,21 +23,23 @@ namespace AutonomicComputingLibrary.P2P
                 // Must equal the split count in SplitFile or pieces are skipped or missing.
                 int split = 10;//10 nodes 10% each
                 FileInfo fi = new FileInfo(file);
-                FileStream Output_FS = new FileStream(outputName, FileMode.Create, FileAccess.Write);
-                for (int i = 0; i < split; i++)
+                using (FileStream Output_FS = new FileStream(outputName, FileMode.Create, FileAccess.Write))
                 {
-                    int read = 0;
-                    byte[] FBuffer = new byte[1024];
-                    // Piece names must match SplitFile: the file name, then the index 0 to 9, then
-                    // ".sg", so pieces join in index order.
-                    FileStream File_In = new FileStream(Path.Combine(inputPath, fi.Name + i + ".sg"), FileMode.OpenOrCreate, FileAccess.Read);
-                    while ((read = File_In.Read(FBuffer, 0, 1024)) > 0)
+                    for (int i = 0; i < split; i++)
                     {
-                        Output_FS.Write(FBuffer, 0, read);
+                        int read = 0;
+                        byte[] FBuffer = new byte[1024];
+                        // Piece names must match SplitFile: the file name, then the index 0 to 9, then
+                        // ".sg", so pieces join in index order.
+                        using (FileStream File_In = new FileStream(Path.Combine(inputPath, fi.Name + i + ".sg"), FileMode.OpenOrCreate, FileAccess.Read))
+                        {
+                            while ((read = File_In.Read(FBuffer, 0, 1024)) > 0)
+                            {
+                                Output_FS.Write(FBuffer, 0, read);
+                            }
+                        }
                     }
-                    File_In.Close();
                 }
-                Output_FS.Close();
             }
             catch (Exception ioException)
             {
@@ -71,21 +73,23 @@ namespace AutonomicComputingLibrary.P2P
                 // gives 101-byte chunks, nine full and a last one of 96 bytes.
                 chunkItems = (int)Math.Ceiling((double)size / (double)split);//item counts
 
-                FileStream File_In = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read);
-                for (int i = 0; i < split; i++)
+                using (FileStream File_In = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read))
                 {
-                    FileStream File_Out = new FileStream(outputPath + "\\" + fi.Name + i + ".sg", FileMode.Create, FileAccess.Write);
-                    int read = 0;
-                    byte[] FBuffer = new byte[chunkItems];
-                    // A single Read call per chunk; a chunk file is still created, empty, once the
-                    // input is used up, so Merge always finds ten pieces.
-                    if ((read = File_In.Read(FBuffer, 0, chunkItems)) > 0)
+                    for (int i = 0; i < split; i++)
                     {
-                        File_Out.Write(FBuffer, 0, read);
+                        using (FileStream File_Out = new FileStream(Path.Combine(outputPath, fi.Name + i + ".sg"), FileMode.Create, FileAccess.Write))
+                        {
+                            int read = 0;
+                            byte[] FBuffer = new byte[chunkItems];
+                            // A single Read call per chunk; a chunk file is still created, empty, once the
+                            // input is used up, so Merge always finds ten pieces.
+                            if ((read = File_In.Read(FBuffer, 0, chunkItems)) > 0)
+                            {
+                                File_Out.Write(FBuffer, 0, read);
+                            }
+                        }
                     }
-                    File_Out.Close();
                 }
-                File_In.Close();
             }
             catch (Exception ioException)
             {

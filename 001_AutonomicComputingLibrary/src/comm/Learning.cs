@@ -14,9 +14,14 @@ namespace AutonomicComputingLibrary.comm
             var factory = new DynamicProxyFactory(serviceWsdlUri);
             DynamicProxy proxy = factory.CreateProxy(proxyName);
             
-            proxy.CallMethod(method,args);
-
-            proxy.Close();
+            try
+            {
+                proxy.CallMethod(method,args);
+            }
+            finally
+            {
+                proxy.Close();
+            }
         }
     }
 }

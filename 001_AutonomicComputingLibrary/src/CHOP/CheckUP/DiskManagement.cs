@@ -110,8 +110,7 @@ namespace AutonomicComputingLibrary.CHOP.CheckUP
                 {
                     a = new ACLAlert();
                     a.Alert = Health.Negative.ToString();
-                    // Throws if no handler is subscribed, ending the loop.
-                    this.alert(this, a);
+                    this.alert?.Invoke(this, a);
                 }
             }
         }
@@ -122,9 +121,13 @@ namespace AutonomicComputingLibrary.CHOP.CheckUP
             try
             {
                 double d = GetTotalHDDFreeSpace(this.DriveLetter);
-                // The free space in GiB is compared directly with the percentage bounds; 1 and 0
-                // are cast to Health.
-                int value = (d > this.PercentageMax) || (d < this.PercentageMin) ? 1 : 0;
+                // A drive that is missing (-1) cannot be judged.
+                if (d < 0)
+                    return Health.UnableToDetermine;
+                // The free space as a percentage of the drive's size is compared with the bounds;
+                // 1 and 0 are cast to Health.
+                double free = d * 100 / this.TotalMB;
+                int value = (free > this.PercentageMax) || (free < this.PercentageMin) ? 1 : 0;
 
                 return (Health)value;
             }
