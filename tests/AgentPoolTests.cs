@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using Agent2.ACLP2PAgent.Agent;
+using Agent2.ACLP2PAgent.P2P;
 using Xunit;
 
 namespace Tests
@@ -150,42 +151,69 @@ namespace Tests
         /// <summary>Runs in ACLP2P's folder and config; returns what each step saw.</summary>
         static object UseThePool()
         {
-            string skill = "skill-" + Guid.NewGuid();
-            Agent a = new Agent { Id = Guid.NewGuid().ToString(), Name = "pool-a", Skills = new[] { skill } };
+            string skill = "skill-" + Guid.NewGuid(), other = "other-" + Guid.NewGuid();
+            Agent a = new Agent { Id = Guid.NewGuid().ToString(), Name = "pool-a", Skills = new[] { skill, other } };
             Agent b = new Agent { Id = Guid.NewGuid().ToString(), Name = "pool-b", Skills = new[] { skill } };
             Recorder ra = new Recorder(), rb = new Recorder();
             AgentPoolClient ca = new AgentPoolClient(new InstanceContext(ra), "duplexendpoint1");
             AgentPoolClient cb = new AgentPoolClient(new InstanceContext(rb), "duplexendpoint1");
             List<string> seen = new List<string> { a.Id };
             ca.Subscribe(a);
+            ca.Subscribe(a);
             cb.Subscribe(b);
 
             ca.Whisper(new Message { sender = a, recipeint = b, body = "psst", subject = "hi" });
             if (rb.Heard("agent " + a.Id + " whispered to you ")) seen.Add("whisper");
 
-            // b's own joining was shouted as "agent pool-b Message" once already.
             cb.Shout(new Message { sender = b, recipeint = b, body = "to all", subject = "hi" });
-            if (ra.Heard("agent pool-b Message", 2) && rb.Heard("agent pool-b Message", 2)) seen.Add("shout");
+            if (ra.Heard("agent pool-b Message: to all") && rb.Heard("agent pool-b Message: to all")) seen.Add("shout");
 
             if (ca.GetAllMessages(a).Any(m => m.body == "psst")) seen.Add("messages");
 
+            if (!ca.CanIGetSomeHelp(new AgentTracker { agent = a, skillthatneedsHelp = "none-" + Guid.NewGuid(), method = "DownloadFile", args = new[] { "f.bin", "/tmp/", "/tmp/f.bin" } }))
+                seen.Add("no helper");
             if (ca.CanIGetSomeHelp(new AgentTracker { agent = a, skillthatneedsHelp = skill, method = "DownloadFile", args = new[] { "f.bin", "/tmp/", "/tmp/f.bin" } })
                 && rb.Heard("download f.bin 5"))
                 seen.Add("help asked");
+            // a has the other skill too, but needs help with skill alone; and a request goes to one helper.
+            AgentTracker unqualified = cb.CanIHelp(new Agent { Id = Guid.NewGuid().ToString(), Name = "pool-c", Skills = new[] { other } });
             AgentTracker waiting = cb.CanIHelp(b);
-            if (waiting != null && waiting.agent.Id == a.Id && waiting.skillthatneedsHelp == skill) seen.Add("can help");
+            if (unqualified == null && waiting != null && waiting.agent.Id == a.Id && waiting.skillthatneedsHelp == skill && cb.CanIHelp(b) == null) seen.Add("can help");
 
             ca.UnSubscribe(a);
             if (rb.Heard("remove " + a.Id)) seen.Add("unsubscribe");
+            // A whisper to an agent that has left is only stored.
+            cb.Whisper(new Message { sender = b, recipeint = a, body = "later", subject = "hi" });
             cb.UnSubscribe(b);
             return seen.ToArray();
+        }
+
+        static object FetchMissing()
+        {
+            string name = "missing-" + Guid.NewGuid();
+            Stream stream;
+            try
+            {
+                new PeerToPeerClient().GetFile(ref name, out stream);
+                return "no fault";
+            }
+            catch (FaultException)
+            {
+                return "fault";
+            }
+        }
+
+        [Fact]
+        public void AMissingFileIsReportedAsAFault()
+        {
+            Assert.Equal("fault", Programs.InProgram("003_Agent2", "ACLP2P.exe", GetType(), "FetchMissing"));
         }
 
         [Fact]
         public void PoolOperationsReachTheirAgents()
         {
             string[] seen = (string[])Programs.InProgram("003_Agent2", "ACLP2P.exe", GetType(), "UseThePool");
-            Assert.Equal(new[] { "whisper", "shout", "messages", "help asked", "can help", "unsubscribe" }, seen.Skip(1));
+            Assert.Equal(new[] { "whisper", "shout", "messages", "no helper", "help asked", "can help", "unsubscribe" }, seen.Skip(1));
             Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM message WHERE MessageFrom = @id AND messageText = 'psst'", seen[0])));
         }
     }

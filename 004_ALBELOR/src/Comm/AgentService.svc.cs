@@ -38,12 +38,14 @@ namespace ALBELOR.Comm
             Shout(new Message { sender = agentTracker.agent, recipeint = agentTracker.agent, body = string.Format("agent {0} needs help ", agentTracker.agent.Name), subject ="Help!!" });
             var id = agentTracker.agent.Id;
 
-            if (this.GetAgents().Count > 1)
+            // GetHelp lists the request, so it is asked once.
+            Agent helper = agentHelp.GetHelp(agentTracker, this.GetAgents().Where(b => b.Id != id).ToList());
+            if (this.GetAgents().Count > 1 && helper != null)
             {
-                this.GetAgentCallBackListByID(agentHelp.GetHelp(agentTracker, this.GetAgents().Where(b => b.Id != id).ToList()).Id).DownloadFile(agentTracker.args[0], agentTracker.args[1], agentTracker.args[2],5);
+                this.GetAgentCallBackListByID(helper.Id).DownloadFile(agentTracker.args[0], agentTracker.args[1], agentTracker.args[2],5);
             }
 
-            return null != agentHelp.GetHelp(agentTracker, this.GetAgents().Where(b => b.Id != id).ToList());
+            return null != helper;
         }
 
         public AgentTracker CanIHelp(Agent agent)
@@ -54,12 +56,12 @@ namespace ALBELOR.Comm
         public void Whisper(Message message)
         {
             this.AddMessage(message);
-            this.GetAgentCallBackListByID(message.recipeint.Id).CallBackFUnction(string.Format("agent {0} whispered to you ", message.sender.Id));
+            this.GetAgentCallBackListByID(message.recipeint.Id)?.CallBackFUnction(string.Format("agent {0} whispered to you ", message.sender.Id));
         }
 
         public void AddMessage(Message message)
         {
-            Messages.Add(message);
+            lock (Messages) Messages.Add(message);
             using (aclp2pEntities p = new aclp2pEntities())
             {
                 ALBELOR.DB.message mess = new ALBELOR.DB.message();
@@ -88,7 +90,7 @@ namespace ALBELOR.Comm
                 p.SaveChanges();
             }
 
-            Agents.Add(new Tuple<Agent, IAgentContractCallBack>(agent,
+            lock (Agents) Agents.Add(new Tuple<Agent, IAgentContractCallBack>(agent,
                 OperationContext.Current.GetCallbackChannel<IAgentContractCallBack>()));
 
             this.Shout(new Message { sender = agent, recipeint = agent, body = string.Format("agent {0} has connected ",agent.Name), subject ="hi" });
@@ -101,39 +103,39 @@ namespace ALBELOR.Comm
             this.AddMessage(message);
             foreach (var p in GetAgentCallBackList())
             {
-                p.CallBackFUnction(string.Format("agent {0} Message", message.recipeint.Name, message.body));
+                p.CallBackFUnction(string.Format("agent {0} Message: {1}", message.recipeint.Name, message.body));
 
             }
         }
 
         public List<Message> GetUnReadMessages(Agent agent)
         {
-            return Messages.Where(b => b.sender.Id == agent.Id).ToList();
+            lock (Messages) return Messages.Where(b => b.sender.Id == agent.Id).ToList();
         }
 
         public List<Message> GetAllReadMessages(Agent agent)
         {
-            return Messages.Where(b => b.sender.Id == agent.Id).ToList();
+            lock (Messages) return Messages.Where(b => b.sender.Id == agent.Id).ToList();
         }
 
         public List<Message> GetAllMessages(Agent agent)
         {
-            return Messages.Where(b => b.sender.Id == agent.Id).ToList();
+            lock (Messages) return Messages.Where(b => b.sender.Id == agent.Id).ToList();
         }
 
         public List<Agent> GetAgents()
         {
-            return Agents.Select(p => p.Item1).ToList();
+            lock (Agents) return Agents.Select(p => p.Item1).ToList();
         }
 
         public List<IAgentContractCallBack> GetAgentCallBackList()
         {
-            return Agents.Select(p => p.Item2).ToList();
+            lock (Agents) return Agents.Select(p => p.Item2).ToList();
         }
 
         public IAgentContractCallBack GetAgentCallBackListByID(string id)
         {
-            return Agents.Where(b => b.Item1.Id == id).Select(p => p.Item2).FirstOrDefault();
+            lock (Agents) return Agents.Where(b => b.Item1.Id == id).Select(p => p.Item2).FirstOrDefault();
         }
 
         public void NormalFunction()
@@ -143,7 +145,7 @@ namespace ALBELOR.Comm
 
         public void Subscribe(Agent agent)
         {
-            if (!this.GetAgents().Contains(agent))
+            if (!this.GetAgents().Any(b => b.Id == agent.Id))
             {
                 this.AddAgent(agent);
                 foreach (var p in GetAgentCallBackList())
@@ -160,7 +162,7 @@ namespace ALBELOR.Comm
         {
             if (GetAgents().Where(b => b.Id == agent.Id).Count() > 0)
             {
-                Agents.Remove(Agents.Find(b => b.Item1.Id == agent.Id));
+                lock (Agents) Agents.Remove(Agents.Find(b => b.Item1.Id == agent.Id));
                 this.Shout(new Message { sender = agent, recipeint = agent, body = string.Format("agent {0} has disconnected ", agent.Id), subject ="hi" });
 
                 foreach (var p in GetAgentCallBackList())
@@ -174,7 +176,7 @@ namespace ALBELOR.Comm
 
         public void TearDownService()
         {
-            Agents.Clear();
+            lock (Agents) Agents.Clear();
         }
 
         public bool TaskComplete()

@@ -62,9 +62,9 @@ namespace ALBELOR.P2P
                 result.Length = fileInfo.Length;
                 result.FileByteStream = stream;
             }
-            catch (Exception)
+            catch (Exception e)
             {
- 
+                throw new FaultException(e.Message);
             }
                                 
             return result;
@@ -137,24 +137,22 @@ namespace ALBELOR.P2P
         {
             int totalSplited = 10;
 
-            FileStream outputStream = new FileStream(outputName, FileMode.Create, FileAccess.Write);
-
-            for (int i = 0; i < totalSplited; i++)
+            using (FileStream outputStream = new FileStream(outputName, FileMode.Create, FileAccess.Write))
             {
-                int bytesRead = 0;
-                byte[] buffer = new byte[1024];
-
-                FileStream input = new FileStream(Path.Combine(inputPath, i + ".sg"), FileMode.OpenOrCreate, FileAccess.Read);
-
-                while ((bytesRead = input.Read(buffer, 0, 1024)) > 0)
+                for (int i = 0; i < totalSplited; i++)
                 {
-                    outputStream.Write(buffer, 0, bytesRead);
+                    int bytesRead = 0;
+                    byte[] buffer = new byte[1024];
+
+                    using (FileStream input = new FileStream(Path.Combine(inputPath, i + ".sg"), FileMode.OpenOrCreate, FileAccess.Read))
+                    {
+                        while ((bytesRead = input.Read(buffer, 0, 1024)) > 0)
+                        {
+                            outputStream.Write(buffer, 0, bytesRead);
+                        }
+                    }
                 }
-
-                input.Close();
             }
-
-            outputStream.Close();
 
         }
 
@@ -174,25 +172,22 @@ namespace ALBELOR.P2P
 
             eachFileSize = (int)Math.Ceiling((double)fileSize / totalSpliter);
 
-            FileStream input = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read);
-
-
-            for (int i = 0; i < totalSpliter; i++)
+            using (FileStream input = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read))
             {
-                FileStream output = new FileStream(Path.Combine(outputPath, f.Name + i + ".sg"), FileMode.Create, FileAccess.Write);
-
-                int bytesRead = 0;
-                byte[] buffer = new byte[eachFileSize];
-
-                if ((bytesRead = input.Read(buffer, 0, eachFileSize)) > 0)
+                for (int i = 0; i < totalSpliter; i++)
                 {
-                    output.Write(buffer, 0, bytesRead);
+                    using (FileStream output = new FileStream(Path.Combine(outputPath, f.Name + i + ".sg"), FileMode.Create, FileAccess.Write))
+                    {
+                        int bytesRead = 0;
+                        byte[] buffer = new byte[eachFileSize];
+
+                        if ((bytesRead = input.Read(buffer, 0, eachFileSize)) > 0)
+                        {
+                            output.Write(buffer, 0, bytesRead);
+                        }
+                    }
                 }
-
-                output.Close();
             }
-
-            input.Close();
 
 
         }

@@ -37,20 +37,22 @@ namespace ALBELOR.Supervisor
         }
 
         /// <summary>
-        /// Checks the helper's skills in order and returns the first unhelped request whose agent
-        /// has that skill, or null if there is none.
+        /// Checks the helper's skills in order and returns the first unhelped request that needs
+        /// that skill, marked as being helped, or null if there is none.
         /// </summary>
         public AgentTracker FindAgentInNeed(Agent agent)
         {
             IEnumerable<AgentTracker> agentTracker;
             foreach (string skill in agent.Skills)
             {
-                // This compares against the needy agent's own skills, not against
-                // skillthatneedsHelp.
-                agentTracker = AgentsNeedingAssistance.Where(b => b.Item2 == beingHelped.no && b.Item1.agent.Skills.Contains(skill)).Select(b => b.Item1);
+                agentTracker = AgentsNeedingAssistance.Where(b => b.Item2 == beingHelped.no && b.Item1.skillthatneedsHelp == skill).Select(b => b.Item1);
                 if (agentTracker.Count() > 0)
                 {
-                    return agentTracker.FirstOrDefault();
+                    // The request is now being helped, so no other helper is handed it.
+                    AgentTracker found = agentTracker.First();
+                    int i = AgentsNeedingAssistance.FindIndex(b => b.Item1 == found);
+                    AgentsNeedingAssistance[i] = new Tuple<AgentTracker, beingHelped>(found, beingHelped.Yes);
+                    return found;
                 }
             }
 
