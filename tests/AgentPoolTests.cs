@@ -180,6 +180,14 @@ namespace Tests
             AgentTracker waiting = cb.CanIHelp(b);
             if (unqualified == null && waiting != null && waiting.agent.Id == a.Id && waiting.skillthatneedsHelp == skill && cb.CanIHelp(b) == null) seen.Add("can help");
 
+            // An agent that ends without UnSubscribe leaves the pool when it cannot be called back.
+            Agent c = new Agent { Id = Guid.NewGuid().ToString(), Name = "pool-c", Skills = new[] { skill } };
+            AgentPoolClient cc = new AgentPoolClient(new InstanceContext(new Recorder()), "duplexendpoint1");
+            cc.Subscribe(c);
+            cc.Abort();
+            if (Programs.Eventually(() => { cb.Shout(new Message { sender = b, recipeint = b, body = "still here", subject = "hi" }); return cb.GetAgents().All(x => x.Id != c.Id); }))
+                seen.Add("gone");
+
             ca.UnSubscribe(a);
             if (rb.Heard("remove " + a.Id)) seen.Add("unsubscribe");
             // A whisper to an agent that has left is only stored.
@@ -213,7 +221,7 @@ namespace Tests
         public void PoolOperationsReachTheirAgents()
         {
             string[] seen = (string[])Programs.InProgram("003_Agent2", "ACLP2P.exe", GetType(), "UseThePool");
-            Assert.Equal(new[] { "whisper", "shout", "messages", "no helper", "help asked", "can help", "unsubscribe" }, seen.Skip(1));
+            Assert.Equal(new[] { "whisper", "shout", "messages", "no helper", "help asked", "can help", "gone", "unsubscribe" }, seen.Skip(1));
             Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM message WHERE MessageFrom = @id AND messageText = 'psst'", seen[0])));
         }
     }

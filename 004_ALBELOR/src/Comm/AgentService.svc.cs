@@ -42,7 +42,7 @@ namespace ALBELOR.Comm
             Agent helper = agentHelp.GetHelp(agentTracker, this.GetAgents().Where(b => b.Id != id).ToList());
             if (this.GetAgents().Count > 1 && helper != null)
             {
-                this.GetAgentCallBackListByID(helper.Id).DownloadFile(agentTracker.args[0], agentTracker.args[1], agentTracker.args[2],5);
+                CallBack(this.GetAgentCallBackListByID(helper.Id), c => c.DownloadFile(agentTracker.args[0], agentTracker.args[1], agentTracker.args[2],5));
             }
 
             return null != helper;
@@ -103,7 +103,7 @@ namespace ALBELOR.Comm
             this.AddMessage(message);
             foreach (var p in GetAgentCallBackList())
             {
-                p.CallBackFUnction(string.Format("agent {0} Message: {1}", message.recipeint.Name, message.body));
+                CallBack(p, c => c.CallBackFUnction(string.Format("agent {0} Message: {1}", message.recipeint.Name, message.body)));
 
             }
         }
@@ -138,6 +138,22 @@ namespace ALBELOR.Comm
             lock (Agents) return Agents.Where(b => b.Item1.Id == id).Select(p => p.Item2).FirstOrDefault();
         }
 
+        /// <summary>
+        /// Calls one agent back; an agent whose channel is gone (it ended without UnSubscribe)
+        /// leaves the pool, so that it fails no other agent's call.
+        /// </summary>
+        private static void CallBack(IAgentContractCallBack callBack, Action<IAgentContractCallBack> call)
+        {
+            try
+            {
+                call(callBack);
+            }
+            catch (Exception e) when (e is ObjectDisposedException || e is CommunicationException)
+            {
+                lock (Agents) Agents.RemoveAll(b => b.Item2 == callBack);
+            }
+        }
+
         public void NormalFunction()
         {
 
@@ -150,8 +166,8 @@ namespace ALBELOR.Comm
                 this.AddAgent(agent);
                 foreach (var p in GetAgentCallBackList())
                 {
-                    p.UpdateAgentListAdd(agent);
-                    p.CallBackFUnction(string.Format("agent {0} has joined", agent.Name));
+                    CallBack(p, c => c.UpdateAgentListAdd(agent));
+                    CallBack(p, c => c.CallBackFUnction(string.Format("agent {0} has joined", agent.Name)));
 
 
                 }
@@ -167,7 +183,7 @@ namespace ALBELOR.Comm
 
                 foreach (var p in GetAgentCallBackList())
                 {
-                    p.UpdateAgentListRemove(agent);
+                    CallBack(p, c => c.UpdateAgentListRemove(agent));
                 }
 
 
