@@ -50,9 +50,9 @@ namespace QUATALIN.FinalProject.ACL.P2P
                     subject = "hi"
                 });
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                
+                Console.WriteLine(e.Message);
             }
         }
 
@@ -61,7 +61,7 @@ namespace QUATALIN.FinalProject.ACL.P2P
         {
             // The parameter shadows the static field, so the class name is needed to compare
             // against this client's own Id.
-            if(AgentClient.agent.Id !=agent.Id)
+            if(AgentClient.agent.Id !=agent.Id && !OtherAgents.Any(b => b.Id == agent.Id))
                 OtherAgents.Add(agent);
         }
 
@@ -108,9 +108,12 @@ namespace QUATALIN.FinalProject.ACL.P2P
 
         public void UnLoad()
         {
+            AgentPoolClient loaded = proxy;
             context = new InstanceContext(this);
             proxy = new AgentPoolClient(context);
             proxy.UnSubscribe(agent);
+            // The first proxy is let go at once: under Mono its Close waits a minute, then throws.
+            loaded.Abort();
         }
 
         public void Dispose()
@@ -165,15 +168,17 @@ namespace QUATALIN.FinalProject.ACL.P2P
                 name = Path.GetFileName(name);
                
                 // downloadto is joined without a separator, so it must end with one.
-                using (var output = File.OpenWrite(downloadto + name))
+                using (fileStream)
+                using (var output = File.Create(downloadto + name))
                 {
                     CopyStream(fileStream, output);
                 }
             }
+            p2p.Close();
             
-            // name holds no directory, so this resolves against the current directory. File.Delete
-            // does nothing if the file is absent.
-            File.Delete(Path.Combine(new FileInfo(name).Directory.FullName, FileToDownload));
+            // The old merged file in downloadto goes first. File.Delete does nothing if the file is
+            // absent.
+            File.Delete(Path.Combine(downloadto, FileToDownload));
             Thread.Sleep(5000);
             FileIOOPtimization fo = new FileIOOPtimization();    
             fo.Merge(SaveAs, downloadto, FileToDownload);
@@ -183,8 +188,9 @@ namespace QUATALIN.FinalProject.ACL.P2P
         {
             PeerToPeerClient p2p = new PeerToPeerClient();
             FileInfo file = new FileInfo(FileToUpload);
-            Stream stream = new FileStream(file.FullName, FileMode.Open);
-            p2p.PutFile(file.Name, file.Length, stream);
+            using (Stream stream = new FileStream(file.FullName, FileMode.Open))
+                p2p.PutFile(file.Name, file.Length, stream);
+            p2p.Close();
             Console.WriteLine(string.Format("{0} file uploaded to server", FileToUpload));
         }
         
@@ -195,7 +201,9 @@ namespace QUATALIN.FinalProject.ACL.P2P
         public List<DownloadRequest> ServerFiles()
         {
             PeerToPeerClient p2p = new PeerToPeerClient();
-            return p2p.RequestFileInfos().ToList();
+            List<DownloadRequest> files = p2p.RequestFileInfos().ToList();
+            p2p.Close();
+            return files;
         }
 
         public static void CopyStream(Stream input, Stream output)
