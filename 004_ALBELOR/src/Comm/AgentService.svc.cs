@@ -39,7 +39,8 @@ namespace ALBELOR.Comm
             var id = agentTracker.agent.Id;
 
             // GetHelp lists the request, so it is asked once.
-            Agent helper = agentHelp.GetHelp(agentTracker, this.GetAgents().Where(b => b.Id != id).ToList());
+            Agent helper;
+            lock (agentHelp) helper = agentHelp.GetHelp(agentTracker, this.GetAgents().Where(b => b.Id != id).ToList());
             if (this.GetAgents().Count > 1 && helper != null)
             {
                 CallBack(this.GetAgentCallBackListByID(helper.Id), c => c.DownloadFile(agentTracker.args[0], agentTracker.args[1], agentTracker.args[2],5));
@@ -50,7 +51,7 @@ namespace ALBELOR.Comm
 
         public AgentTracker CanIHelp(Agent agent)
         {
-            return agentHelp.FindAgentInNeed(agent);
+            lock (agentHelp) return agentHelp.FindAgentInNeed(agent);
         }
 
         public void Whisper(Message message)
