@@ -55,26 +55,26 @@ namespace AutonomicComputingLibrary.LogicalSensors
             add
             {
                 AlertHandler handler = alert;
-                AlertHandler tmp;
+                AlertHandler snapshot;
 
                 do
                 {
-                    tmp = handler;
-                    AlertHandler newHandler = (AlertHandler)System.Delegate.Combine(tmp, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, newHandler, tmp);
-                } while (handler != tmp);
+                    snapshot = handler;
+                    AlertHandler newHandler = (AlertHandler)System.Delegate.Combine(snapshot, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, newHandler, snapshot);
+                } while (handler != snapshot);
             }
             remove
             {
                 AlertHandler handler = alert;
-                AlertHandler tmp;
+                AlertHandler snapshot;
 
                 do
                 {
-                    tmp = handler;
-                    AlertHandler newHandler = (AlertHandler)System.Delegate.Remove(tmp, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, newHandler, tmp);
-                } while (handler != tmp);
+                    snapshot = handler;
+                    AlertHandler newHandler = (AlertHandler)System.Delegate.Remove(snapshot, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, newHandler, snapshot);
+                } while (handler != snapshot);
             }
         }
 
@@ -110,8 +110,7 @@ namespace AutonomicComputingLibrary.LogicalSensors
                 // value of 73 percent.
                 var usage = reservedMBytes * 100 / TotalMBRAM;
 
-                int ret = (usage > PercentageMax || usage < PercentageMin) ? (int)Health.Negative : (int)Health.Positive;
-                return (Health)ret;
+                return (usage > PercentageMax || usage < PercentageMin) ? Health.Negative : Health.Positive;
             }
             catch
             {

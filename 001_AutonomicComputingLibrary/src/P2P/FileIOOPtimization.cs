@@ -41,7 +41,7 @@ namespace AutonomicComputingLibrary.P2P
                     }
                 }
             }
-            catch (Exception ioException)
+            catch (Exception)
             {
                 // Any exception becomes "failed"; callers only see the status string, not the
                 // cause.
@@ -91,7 +91,7 @@ namespace AutonomicComputingLibrary.P2P
                     }
                 }
             }
-            catch (Exception ioException)
+            catch (Exception)
             {
                 Status = "failed";
             }

@@ -8,7 +8,7 @@ namespace AutonomicComputingLibrary.CHOP.CheckUP
 {
     internal class DiskManagement
     {
-        private AutonomicComputingLibrary.MAPE.AlertHandler alert;
+        private AlertHandler alert;
         private double totalMB;
         private int usagePercentage;
         private int percentageMin;
@@ -74,24 +74,24 @@ namespace AutonomicComputingLibrary.CHOP.CheckUP
             add
             {
                 AlertHandler handler = alert;
-                AlertHandler newHandler;
+                AlertHandler snapshot;
                 do
                 {
-                    newHandler = handler;
-                    AlertHandler tmp = (AlertHandler)System.Delegate.Combine(newHandler, value);
-                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, tmp, newHandler);
-                } while (handler != newHandler);
+                    snapshot = handler;
+                    AlertHandler newHandler = (AlertHandler)System.Delegate.Combine(snapshot, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, newHandler, snapshot);
+                } while (handler != snapshot);
             }
             remove
             {
                 AlertHandler handler = alert;
-                AlertHandler newHandler;
+                AlertHandler snapshot;
                 do
                 {
-                    newHandler = handler;
-                    AlertHandler tmp = (AlertHandler)System.Delegate.Remove(newHandler, value); ;
-                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, tmp, newHandler);
-                } while (handler != newHandler);
+                    snapshot = handler;
+                    AlertHandler newHandler = (AlertHandler)System.Delegate.Remove(snapshot, value);
+                    handler = System.Threading.Interlocked.CompareExchange<AlertHandler>(ref alert, newHandler, snapshot);
+                } while (handler != snapshot);
             }
         }
 
@@ -106,7 +106,7 @@ namespace AutonomicComputingLibrary.CHOP.CheckUP
             {
                 Thread.Sleep(3000);
                 Health? value = this.Check();
-                if ((value.GetValueOrDefault() == Health.Negative) && value.HasValue)
+                if (value == Health.Negative)
                 {
                     a = new ACLAlert();
                     a.Alert = Health.Negative.ToString();
@@ -124,12 +124,9 @@ namespace AutonomicComputingLibrary.CHOP.CheckUP
                 // A drive that is missing (-1) cannot be judged.
                 if (d < 0)
                     return Health.UnableToDetermine;
-                // The free space as a percentage of the drive's size is compared with the bounds;
-                // 1 and 0 are cast to Health.
+                // The free space as a percentage of the drive's size is compared with the bounds.
                 double free = d * 100 / this.TotalMB;
-                int value = (free > this.PercentageMax) || (free < this.PercentageMin) ? 1 : 0;
-
-                return (Health)value;
+                return (free > this.PercentageMax) || (free < this.PercentageMin) ? Health.Negative : Health.Positive;
             }
             catch
             {
