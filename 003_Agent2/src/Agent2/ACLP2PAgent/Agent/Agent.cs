@@ -106,24 +106,24 @@ namespace Agent2.ACLP2PAgent.Agent {
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler1 = this.propertyChangedField;
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler2;
+                System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler snapshot;
                 do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
+                    snapshot = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(snapshot, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newHandler, snapshot);
                 }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
+                while ((handler != snapshot));
             }
             remove {
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler1 = this.propertyChangedField;
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler2;
+                System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler snapshot;
                 do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
+                    snapshot = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(snapshot, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newHandler, snapshot);
                 }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
+                while ((handler != snapshot));
             }
         }
         
@@ -222,24 +222,24 @@ namespace Agent2.ACLP2PAgent.Agent {
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler1 = this.propertyChangedField;
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler2;
+                System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler snapshot;
                 do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
+                    snapshot = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(snapshot, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newHandler, snapshot);
                 }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
+                while ((handler != snapshot));
             }
             remove {
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler1 = this.propertyChangedField;
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler2;
+                System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler snapshot;
                 do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
+                    snapshot = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(snapshot, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newHandler, snapshot);
                 }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
+                while ((handler != snapshot));
             }
         }
         
@@ -370,24 +370,24 @@ namespace Agent2.ACLP2PAgent.Agent {
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler1 = this.propertyChangedField;
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler2;
+                System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler snapshot;
                 do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
+                    snapshot = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(snapshot, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newHandler, snapshot);
                 }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
+                while ((handler != snapshot));
             }
             remove {
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler1 = this.propertyChangedField;
-                System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler2;
+                System.ComponentModel.PropertyChangedEventHandler handler = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler snapshot;
                 do {
-                    PropertyChangedEventHandler2 = PropertyChangedEventHandler1;
-                    System.ComponentModel.PropertyChangedEventHandler PropertyChangedEventHandler3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(PropertyChangedEventHandler2, value)));
-                    PropertyChangedEventHandler1 = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, PropertyChangedEventHandler3, PropertyChangedEventHandler2);
+                    snapshot = handler;
+                    System.ComponentModel.PropertyChangedEventHandler newHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(snapshot, value)));
+                    handler = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newHandler, snapshot);
                 }
-                while ((PropertyChangedEventHandler1 != PropertyChangedEventHandler2));
+                while ((handler != snapshot));
             }
         }
         

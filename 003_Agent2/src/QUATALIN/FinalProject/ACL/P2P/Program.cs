@@ -10,7 +10,7 @@ namespace QUATALIN.FinalProject.ACL.P2P
 {
     using AutonomicComputingLibrary.P2P;
     /// <summary>
-    /// This instance is the duplex callback target, so pool messages arrive in CallBackFunction.
+    /// This instance is the duplex callback target, so pool messages arrive in CallBackFUnction.
     /// </summary>
     class AgentClient : IAgentPoolCallback, IDisposable
     {
@@ -35,8 +35,7 @@ namespace QUATALIN.FinalProject.ACL.P2P
 
         public void TalkToOtherAgent()
         {
-            Agent2.ACLP2PAgent.Agent.Agent[] tmp = proxy.GetAgents();
-            foreach (var a in tmp)
+            foreach (var a in proxy.GetAgents())
             {
                 UpdateAgentListAdd(a);
             }
@@ -100,7 +99,7 @@ namespace QUATALIN.FinalProject.ACL.P2P
             tracker.args = para;
             tracker.method = "DownloadFile";
             tracker.skillthatneedsHelp = agent.Skills[0];
-            tracker.ServiceUri = proxy.Endpoint.ListenUri.AbsoluteUri.ToString();
+            tracker.ServiceUri = proxy.Endpoint.ListenUri.AbsoluteUri;
 
             Console.WriteLine(proxy.CanIGetSomeHelp(tracker));
             
