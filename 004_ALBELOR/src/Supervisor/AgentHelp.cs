@@ -23,7 +23,7 @@ namespace ALBELOR.Supervisor
         {         
            // Matches by reference, so a deserialized copy of the tracker will not match. If
            // nothing matches, Remove receives the default value and nothing is removed.
-           AgentsNeedingAssistance.Remove(AgentsNeedingAssistance.Where(b => (object)b.Item1 == (object)agentTracker).FirstOrDefault());
+           AgentsNeedingAssistance.Remove(AgentsNeedingAssistance.Where(b => b.Item1 == agentTracker).FirstOrDefault());
         }
 
         public List<Agent> GetAgents()
