@@ -19,10 +19,10 @@ namespace Tests
 
         public Albelor()
         {
-            Directory.CreateDirectory(Programs.Setting("004_ALBELOR", "ALBELOR.exe", "uploadFolder"));
-            Directory.CreateDirectory(Programs.Setting("004_ALBELOR", "ALBELOR.exe", "downloadFolder"));
-            Directory.CreateDirectory(Programs.Setting("003_Agent2", "ACLP2P.exe", "folder"));
-            server = new Running("004_ALBELOR", "ALBELOR.exe");
+            Directory.CreateDirectory(Programs.Setting("ALBELOR", "ALBELOR.exe", "uploadFolder"));
+            Directory.CreateDirectory(Programs.Setting("ALBELOR", "ALBELOR.exe", "downloadFolder"));
+            Directory.CreateDirectory(Programs.Setting("Agent2", "ACLP2P.exe", "folder"));
+            server = new Running("ALBELOR", "ALBELOR.exe");
             server.WaitFor("ALBELOR is running");
         }
 
@@ -34,12 +34,12 @@ namespace Tests
 
     public class AgentPoolTests : IClassFixture<Albelor>
     {
-        private static string AgentFolder { get { return Programs.Setting("003_Agent2", "ACLP2P.exe", "folder"); } }
+        private static string AgentFolder { get { return Programs.Setting("Agent2", "ACLP2P.exe", "folder"); } }
 
         /// <summary>Starts ACLP2P, gives it a name and a scenario and waits at its menu.</summary>
         private static Running Agent(string name, string scenario)
         {
-            Running agent = new Running("003_Agent2", "ACLP2P.exe");
+            Running agent = new Running("Agent2", "ACLP2P.exe");
             agent.WaitFor("Please give me a name:");
             agent.Type(name);
             agent.WaitFor("Agent Connect to ACL Network");
@@ -78,7 +78,7 @@ namespace Tests
 
         private static object Sql(string sql, string id)
         {
-            return Programs.InProgram("004_ALBELOR", "ALBELOR.exe", typeof(DatabaseTests), "Scalar", sql, id);
+            return Programs.InProgram("ALBELOR", "ALBELOR.exe", typeof(DatabaseTests), "Scalar", sql, id);
         }
 
         [Fact]
@@ -92,8 +92,8 @@ namespace Tests
             {
                 Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM agent WHERE AgentName = @id", first)));
                 Upload(uploader, path);
-                Assert.Equal(original, File.ReadAllBytes(Path.Combine(Programs.Setting("004_ALBELOR", "ALBELOR.exe", "uploadFolder"), name)));
-                string pieces = Programs.Setting("004_ALBELOR", "ALBELOR.exe", "downloadFolder");
+                Assert.Equal(original, File.ReadAllBytes(Path.Combine(Programs.Setting("ALBELOR", "ALBELOR.exe", "uploadFolder"), name)));
+                string pieces = Programs.Setting("ALBELOR", "ALBELOR.exe", "downloadFolder");
                 Assert.Equal(10, Directory.GetFiles(pieces, name + "*.sg").Length);
 
                 using (Running downloader = Agent(second, "1"))
@@ -214,13 +214,13 @@ namespace Tests
         [Fact]
         public void AMissingFileIsReportedAsAFault()
         {
-            Assert.Equal("fault", Programs.InProgram("003_Agent2", "ACLP2P.exe", GetType(), "FetchMissing"));
+            Assert.Equal("fault", Programs.InProgram("Agent2", "ACLP2P.exe", GetType(), "FetchMissing"));
         }
 
         [Fact]
         public void PoolOperationsReachTheirAgents()
         {
-            string[] seen = (string[])Programs.InProgram("003_Agent2", "ACLP2P.exe", GetType(), "UseThePool");
+            string[] seen = (string[])Programs.InProgram("Agent2", "ACLP2P.exe", GetType(), "UseThePool");
             Assert.Equal(new[] { "whisper", "shout", "messages", "no helper", "help asked", "can help", "gone", "unsubscribe" }, seen.Skip(1));
             Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM message WHERE MessageFrom = @id AND messageText = 'psst'", seen[0])));
         }

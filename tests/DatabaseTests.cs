@@ -57,7 +57,7 @@ namespace Tests
         [Fact]
         public void AgentsAndMessagesAreStoredAsAddAgentAndAddMessageStoreThem()
         {
-            object[] read = (object[])Programs.InProgram("004_ALBELOR", "ALBELOR.exe", GetType(), "StoreAgentAndMessage");
+            object[] read = (object[])Programs.InProgram("ALBELOR", "ALBELOR.exe", GetType(), "StoreAgentAndMessage");
             Assert.Equal(new object[] { "db-test", "hello" }, read);
         }
 
@@ -81,7 +81,7 @@ namespace Tests
         [Fact]
         public void AMessageFromAnUnknownAgentIsRefusedByTheForeignKey()
         {
-            string error = (string)Programs.InProgram("004_ALBELOR", "ALBELOR.exe", GetType(), "StoreMessageFromUnknownAgent");
+            string error = (string)Programs.InProgram("ALBELOR", "ALBELOR.exe", GetType(), "StoreMessageFromUnknownAgent");
             Assert.Contains("foreign key constraint fails", error);
             Assert.Contains("fk_message", error);
         }

@@ -41,7 +41,7 @@ namespace Tests
                 Assert.False(cmd.WaitForExit(5000));
 
                 // TestACL watches with a bound of 30 percent.
-                using (new Running("002_TestACL", "TestACL.exe"))
+                using (new Running("TestACL", "TestACL.exe"))
                     Assert.True(cmd.WaitForExit(10000));
             }
             finally
